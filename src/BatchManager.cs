@@ -4,7 +4,6 @@ using Obremex.CommonLib;
 using Obremex.CommonLib.App;
 using Obremex.CommonLib.IO;
 using System.Diagnostics;
-using Obremex.CommonLib.Data;
 using Obremex.FileBatch;
 
 namespace Obremex.FileBatch
@@ -178,7 +177,8 @@ namespace Obremex.FileBatch
         {
             // Subfolder mirroring uses the TargetFolder and SaveFolder settings, not the InFolder
             // and OutFolder properties.
-            string inFolder = Obremex.CommonLib.App.Global.config.getStringValue("TargetFolder", "");
+            // Both sides of the prefix cut below use '\', since Mono gives folder names with '/'.
+            string inFolder = Obremex.CommonLib.App.Global.config.getStringValue("TargetFolder", "").Replace('/', '\\');
             string outFolder = Obremex.CommonLib.App.Global.config.getStringValue("SaveFolder", "");
             bool keepSubfolder = Obremex.CommonLib.App.Global.config.getBoolValue("KeepSubFolder", true);
             
@@ -195,7 +195,7 @@ namespace Obremex.FileBatch
                     // With no TargetFolder set, every output goes straight into SaveFolder.
                     if (string.IsNullOrEmpty(inFolder) == false)
                     { 
-                        string dir1 = fi.DirectoryName; 
+                        string dir1 = fi.DirectoryName.Replace('/', '\\');
                         // The trailing backslash lets a folder equal to TargetFolder reduce to an
                         // empty remainder, so its files stay in SaveFolder.
                         if (!dir1.EndsWith("\\"))
@@ -225,15 +225,15 @@ namespace Obremex.FileBatch
                     break;
                 this.WorkingCount++;
                 
-                string delaySetting = Obremex.CommonLib.App.Global.config.getValue("Delay");
-                // An empty Delay setting gives a 10 ms wait between files.
-                if(string.IsNullOrEmpty(delaySetting))
-                    delaySetting = "10";
-                // A non-numeric Delay makes int.Parse throw here, outside the try below.
-                System.Threading.Thread.Sleep(int.Parse(delaySetting));
                 //处理文件
                 try
                 {
+                    string delaySetting = Obremex.CommonLib.App.Global.config.getValue("Delay");
+                    // An empty Delay setting gives a 10 ms wait between files.
+                    if(string.IsNullOrEmpty(delaySetting))
+                        delaySetting = "10";
+                    // A non-numeric Delay makes int.Parse throw here, and the file counts as failed.
+                    System.Threading.Thread.Sleep(int.Parse(delaySetting));
                     if (batch.Execute(fi, param2))
                     {
                         FinishedCount++;
@@ -242,14 +242,14 @@ namespace Obremex.FileBatch
                     {
                         FailedCount++;
                     }
-                    this.WorkingCount--;
                 }
                 catch (Exception ex)
                 {
-                    // A file whose Execute throws is counted in neither total; only its message is
-                    // logged.
+                    // A file whose Execute throws counts as failed; its message is logged.
+                    FailedCount++;
                     Obremex.CommonLib.App.Global.logs.AddDebug(ex.Message, true);
                 }
+                this.WorkingCount--;
             }
             // Subfolders are handled depth first, after all files of the current folder.
             var folders = di.GetDirectories();

@@ -6,7 +6,7 @@ using System.Drawing;
 
 namespace Obremex.FileBatch
 {
-    public class Global
+    public class Global : Obremex.CommonLib.App.Global
     {
         private static Global _Instance = null;
         public static Global Instance
