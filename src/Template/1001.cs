@@ -10,7 +10,9 @@ public class WatermarkBatch : Batch
     {
         string folder = Obremex.CommonLib.IO.Path.getPhysicalPath(outFolder);
         Obremex.CommonLib.IO.Path.createFolder(folder);
-        using (Image image = Image.FromFile(file.FullName))
+        // A copy in full colour, since grey pictures load as indexed bitmaps that cannot be drawn on.
+        using (Image source = Image.FromFile(file.FullName))
+        using (Bitmap image = new Bitmap(source))
         {
             using (Graphics g = Graphics.FromImage(image))
             using (Brush brush = new SolidBrush(Color.FromArgb(160, Color.White)))
