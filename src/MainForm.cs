@@ -333,7 +333,7 @@ namespace Obremex.FileBatch
                 folder= tbxSaveFolder.Text;
             }
             if (string.IsNullOrEmpty(folder)) return;
-            System.Diagnostics.Process.Start(folder);
+            Desktop.Open(folder);
         }
 
         private void btnSelectSaveFolder_Click(object sender, EventArgs e)
@@ -413,7 +413,7 @@ namespace Obremex.FileBatch
 
         private void llSoftwareUpdate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-soft.example/filebatch.htm");
+            Desktop.Open("http://www.vendor-soft.example/filebatch.htm");
         }
 
         private void llMachineCode_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -661,7 +661,7 @@ namespace Obremex.FileBatch
 
         private void tsmiWebSite_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-soft.example/filebatch.htm");
+            Desktop.Open("http://www.vendor-soft.example/filebatch.htm");
         }
 
         private void tsmiTaobao_Click(object sender, EventArgs e)
@@ -775,7 +775,7 @@ namespace Obremex.FileBatch
 
         private void tsmiBuy_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-soft.example/filebatch-buy.htm");
+            Desktop.Open("http://www.vendor-soft.example/filebatch-buy.htm");
         }
 
         //设置标题
@@ -788,12 +788,12 @@ namespace Obremex.FileBatch
 
         private void tsmiOpenAppFolder_Click(object sender, EventArgs e)
         {          
-            System.Diagnostics.Process.Start(Application.StartupPath);
+            Desktop.Open(Application.StartupPath);
         }
 
         private void tsmiCooperation_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.vendor-soft.example/cooperation.htm");
+            Desktop.Open("http://www.vendor-soft.example/cooperation.htm");
         }
 
         private void llLogin_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
