@@ -24,7 +24,7 @@ namespace Obremex.FileBatch
                 Assembly assembly;
                 if (mCache.TryGetValue(name, out assembly)) return assembly;
 
-                CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Core.dll", "System.Drawing.dll", typeof(Batch).Assembly.Location });
+                CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Drawing.dll", typeof(Batch).Assembly.Location });
                 parameters.GenerateInMemory = true;
                 CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromSource(parameters, source);
                 if (results.Errors.HasErrors)
