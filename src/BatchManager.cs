@@ -139,7 +139,7 @@ namespace Obremex.FileBatch
             FinishedCount = 0;
             FailedCount = 0;
 
-            string folder = this.InFolder;
+            string folder = Path.getPhysicalPath(this.InFolder);
             Obremex.CommonLib.App.Global.logs.AddResult("开始查找目录及文件",true);
             System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(folder);
             
@@ -151,7 +151,7 @@ namespace Obremex.FileBatch
                 SearchAllFiles(di, batch);
             }
             Obremex.CommonLib.App.Global.logs.AddResult("处理完成", true);
-            Status = BatchStatus.Failed;
+            Status = BatchStatus.Over;
             if (Obremex.CommonLib.App.Global.config.getValue("PlayMedia") == "1")
             {
                 string filePath = string.Format("{0}\\resource\\notice.mp3", Application.StartupPath);
@@ -178,8 +178,8 @@ namespace Obremex.FileBatch
             // Subfolder mirroring uses the TargetFolder and SaveFolder settings, not the InFolder
             // and OutFolder properties.
             // Both sides of the prefix cut below use '\', since Mono gives folder names with '/'.
-            string inFolder = Obremex.CommonLib.App.Global.config.getStringValue("TargetFolder", "").Replace('/', '\\');
-            string outFolder = Obremex.CommonLib.App.Global.config.getStringValue("SaveFolder", "");
+            string inFolder = Path.getPhysicalPath(Obremex.CommonLib.App.Global.config.getStringValue("TargetFolder", "")).Replace('/', '\\');
+            string outFolder = Path.getPhysicalPath(Obremex.CommonLib.App.Global.config.getStringValue("SaveFolder", ""));
             bool keepSubfolder = Obremex.CommonLib.App.Global.config.getBoolValue("KeepSubFolder", true);
             
             // GetFiles only matches files directly in this folder; subfolders are reached by the

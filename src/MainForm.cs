@@ -53,16 +53,17 @@ namespace Obremex.FileBatch
             update_license();
 
             // A missing source folder falls back to the bundled sample folder, but that fallback
-            // is not saved. A missing save folder falls back to Temp, and that one is saved.
+            // is not saved. A missing save folder falls back to Temp, and that one is saved. A value
+            // starting with a backslash is relative to the program folder and checked there.
             string targetFolder = Global.config.getValue("TargetFolder");
             string saveFolder = Global.config.getValue("SaveFolder");
-            if (!System.IO.Directory.Exists(targetFolder))
+            if (!System.IO.Directory.Exists(Path.getPhysicalPath(targetFolder)))
             {
                 targetFolder = string.Format("{0}\\Resource\\Sample\\", Application.StartupPath);
             }
             this.tbxTargetFolder.Text = targetFolder;
 
-            if (!System.IO.Directory.Exists(saveFolder))
+            if (!System.IO.Directory.Exists(Path.getPhysicalPath(saveFolder)))
             {
                 saveFolder= string.Format("{0}\\Temp\\", Application.StartupPath);
                 Global.config.setValue("SaveFolder", saveFolder, true);
@@ -116,8 +117,8 @@ namespace Obremex.FileBatch
 
         private void buttonStart_Click(object sender, EventArgs e)
         {
-            // The start button doubles as cancel: its caption is "取消" while a batch runs. A module
-            // can replace the caption with ButtonShowName, and then this check no longer matches.
+            // The start button doubles as cancel: its caption is "取消" while a batch runs. A module's
+            // ButtonShowName replaces the caption only while no batch runs.
             if (buttonStart.Text == "取消")
             {
                 if (MessageBox.Show("确定要取消吗？", "", MessageBoxButtons.YesNo)
@@ -135,7 +136,7 @@ namespace Obremex.FileBatch
                 return;
             }
 
-            if (!System.IO.Directory.Exists(tbxTargetFolder.Text))
+            if (!System.IO.Directory.Exists(Path.getPhysicalPath(tbxTargetFolder.Text)))
             {
                 MessageBox.Show("目录不存在，请重新选择。");
                 return;
@@ -158,6 +159,7 @@ namespace Obremex.FileBatch
             BatchManager.Instance.Begin(tbxTargetFolder.Text, tbxSaveFolder.Text);
             this.SaveConfig();
             buttonPause.Enabled = true;
+            buttonPause.Text = "暂停";
             buttonStart.Text = "取消";
         }
 
@@ -288,7 +290,7 @@ namespace Obremex.FileBatch
         {
             // Changing the module clears the compiled script cache. The tip and caption are
             // changed only when the module gives them, so values from the previous module can
-            // remain.
+            // remain; the caption is kept at "取消" while a batch runs.
             Template t= cbxTemplate.SelectedItem as Template;
             if (t == null) return;
 
@@ -309,7 +311,7 @@ namespace Obremex.FileBatch
                     lblUserInputTip.ForeColor = SystemColors.ControlText;
                 }
             }
-            if (!string.IsNullOrEmpty(t.ButtonShowName))
+            if (!string.IsNullOrEmpty(t.ButtonShowName) && this.buttonStart.Text != "取消")
             {
                 this.buttonStart.Text = t.ButtonShowName;
             }
@@ -352,8 +354,8 @@ namespace Obremex.FileBatch
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 // The program folder prefix is stripped so a folder inside it is stored relative,
-                // starting with a backslash, and stays valid if the program is moved. The Open and
-                // free-space code turn such values back into full paths.
+                // starting with a backslash, and stays valid if the program is moved. The code that
+                // reads the folders turns such values back into full paths.
                 tbxSaveFolder.Text = dlg.SelectedPath.Replace(Application.StartupPath, "");
                 Global.config.setValue("SaveFolder", tbxSaveFolder.Text, true);
             }
@@ -629,12 +631,14 @@ namespace Obremex.FileBatch
             // Unlicensed modules are drawn in grey but can still be selected.
             if (!t.HasLicense())
             {
+                fontBrush.Dispose();
                 fontBrush = new System.Drawing.SolidBrush(Color.FromArgb(160,160,160));
             }
             
             // The text is moved down 3 pixels to sit near the middle of the 20-pixel row set in
             // MeasureItem.
             e.Graphics.DrawString(t.Caption, e.Font, fontBrush, e.Bounds.X, e.Bounds.Y+3);
+            fontBrush.Dispose();
         
         }
 

@@ -4,7 +4,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Obremex.FileBatch;
 using Xunit;
 using AppGlobal = Obremex.CommonLib.App.Global;
@@ -16,7 +18,7 @@ namespace Obremex.FileBatch.Tests
     /// </summary>
     public class BatchTests : IDisposable
     {
-        private readonly string mRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "filebatch-" + Guid.NewGuid().ToString("N"));
+        private readonly string mRoot = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "filebatch-" + Guid.NewGuid().ToString("N"));
         private readonly string mIn;
         private readonly string mOut;
         private readonly Template mTemplate = Template.GetUsableTemplate(true).Single(t => t.Number == "1001");
@@ -53,14 +55,14 @@ namespace Obremex.FileBatch.Tests
             }
         }
 
-        private void Begin()
+        private void Begin(string inFolder = null, string outFolder = null)
         {
-            AppGlobal.config.setValue("TargetFolder", mIn);
-            AppGlobal.config.setValue("SaveFolder", mOut);
+            AppGlobal.config.setValue("TargetFolder", inFolder ?? mIn);
+            AppGlobal.config.setValue("SaveFolder", outFolder ?? mOut);
             BatchManager.Instance.Status = BatchStatus.Plan;
             BatchManager.Instance.FinishedCount = 0;
             BatchManager.Instance.CurrentTemplate = mTemplate;
-            BatchManager.Instance.Begin(mIn, mOut);
+            BatchManager.Instance.Begin(inFolder ?? mIn, outFolder ?? mOut);
         }
 
         private void WaitUntil(Func<bool> condition)
@@ -73,11 +75,22 @@ namespace Obremex.FileBatch.Tests
             }
         }
 
-        private BatchManager Run()
+        private BatchManager Run(string inFolder = null, string outFolder = null)
         {
-            Begin();
-            WaitUntil(() => BatchManager.Instance.Status == BatchStatus.Failed && BatchManager.Instance.WorkingCount == 0);
+            Begin(inFolder, outFolder);
+            WaitUntil(() => BatchManager.Instance.Status == BatchStatus.Over && BatchManager.Instance.WorkingCount == 0);
             return BatchManager.Instance;
+        }
+
+        private static string Relative(string folder)
+        {
+            // A folder picked inside the program folder is stored as "\name\...".
+            return folder.Substring(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/').Length).Replace('/', '\\') + "\\";
+        }
+
+        private static T Field<T>(MainForm form, string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         private string[] Outputs()
@@ -102,6 +115,44 @@ namespace Obremex.FileBatch.Tests
             Assert.Equal(4, log.Split('\n').Count(l => l.Contains("正在处理文件:")));
             Assert.Contains("开始处理目录:", log);
             Assert.EndsWith("处理完成", log);
+        }
+
+        [Fact]
+        public void Start_FoldersStoredRelativeToTheProgramFolder_AreUsedThere()
+        {
+            Assert.Equal(4, Run(Relative(mIn), Relative(mOut)).FinishedCount);
+
+            Assert.Equal(new[] { "a.jpg", "b.jpg", "one/c.jpg", "one/two/d.jpg" }, Outputs());
+        }
+
+        [Fact]
+        public void MainWindow_KeepsARelativeSaveFolder_AndItsButtonsFollowTheBatch()
+        {
+            Directory.CreateDirectory(mOut);
+            AppGlobal.config.setValue("TargetFolder", mIn);
+            AppGlobal.config.setValue("SaveFolder", Relative(mOut));
+            AppGlobal.config.setValue("Delay", "400");
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Assert.Equal(Relative(mOut), AppGlobal.config.getValue("SaveFolder"));
+
+                Button start = Field<Button>(form, "buttonStart");
+                Button pause = Field<Button>(form, "buttonPause");
+                ComboBox modules = Field<ComboBox>(form, "cbxTemplate");
+                start.PerformClick();
+                pause.PerformClick();
+                // A module with its own caption, picked during the batch, leaves the cancel caption.
+                ((Template)modules.SelectedItem).ButtonShowName = "加水印";
+                modules.SelectedIndex = -1;
+                modules.SelectedIndex = 0;
+                Assert.Equal("取消", start.Text);
+
+                // Cancelled while paused, the next batch starts with 暂停 on the pause button.
+                typeof(MainForm).GetMethod("Stop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { true });
+                start.PerformClick();
+                Assert.Equal("暂停", pause.Text);
+            }
         }
 
         [Fact]
@@ -142,7 +193,7 @@ namespace Obremex.FileBatch.Tests
             Assert.Equal(paused, BatchManager.Instance.FinishedCount);
             Assert.True(paused < 4);
             BatchManager.Instance.Resume();
-            WaitUntil(() => BatchManager.Instance.Status == BatchStatus.Failed);
+            WaitUntil(() => BatchManager.Instance.Status == BatchStatus.Over);
             Assert.Equal(4, BatchManager.Instance.FinishedCount);
 
             Directory.Delete(mOut, true);
