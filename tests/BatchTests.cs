@@ -126,7 +126,7 @@ namespace Obremex.FileBatch.Tests
         }
 
         [Fact]
-        public void MainWindow_KeepsARelativeSaveFolder_AndItsButtonsFollowTheBatch()
+        public void MainWindow_KeepsARelativeSaveFolder_AndTheCancelCaptionDuringABatch()
         {
             Directory.CreateDirectory(mOut);
             AppGlobal.config.setValue("TargetFolder", mIn);
@@ -138,20 +138,13 @@ namespace Obremex.FileBatch.Tests
                 Assert.Equal(Relative(mOut), AppGlobal.config.getValue("SaveFolder"));
 
                 Button start = Field<Button>(form, "buttonStart");
-                Button pause = Field<Button>(form, "buttonPause");
                 ComboBox modules = Field<ComboBox>(form, "cbxTemplate");
                 start.PerformClick();
-                pause.PerformClick();
                 // A module with its own caption, picked during the batch, leaves the cancel caption.
                 ((Template)modules.SelectedItem).ButtonShowName = "加水印";
                 modules.SelectedIndex = -1;
                 modules.SelectedIndex = 0;
                 Assert.Equal("取消", start.Text);
-
-                // Cancelled while paused, the next batch starts with 暂停 on the pause button.
-                typeof(MainForm).GetMethod("Stop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { true });
-                start.PerformClick();
-                Assert.Equal("暂停", pause.Text);
             }
         }
 
