@@ -188,31 +188,31 @@ namespace Obremex.FileBatch
             foreach (var fi in files)
             {
                 Obremex.CommonLib.App.Global.logs.AddResult("正在处理文件:" + fi.FullName, true); 
-                string param2 = outFolder;
+                string fileOutFolder = outFolder;
                 //这些都是处理目录层结构的逻辑，一起做掉
                 if (keepSubfolder)
                 {
                     // With no TargetFolder set, every output goes straight into SaveFolder.
                     if (string.IsNullOrEmpty(inFolder) == false)
                     { 
-                        string dir1 = fi.DirectoryName.Replace('/', '\\');
+                        string fileFolder = fi.DirectoryName.Replace('/', '\\');
                         // The trailing backslash lets a folder equal to TargetFolder reduce to an
                         // empty remainder, so its files stay in SaveFolder.
-                        if (!dir1.EndsWith("\\"))
-                            dir1 = dir1 + "\\"; 
+                        if (!fileFolder.EndsWith("\\"))
+                            fileFolder = fileFolder + "\\"; 
                         // Example: with TargetFolder "C:\in\", the folder "C:\in\a\b" gives
                         // "a\b\", and SaveFolder "D:\out" becomes "D:\out\a\b\".
-                        string tmp = dir1.Replace(inFolder,"");
-                        if (string.IsNullOrEmpty(tmp) == false)
+                        string subFolder = fileFolder.Replace(inFolder,"");
+                        if (string.IsNullOrEmpty(subFolder) == false)
                         {
                             // Without the separator, "D:\out" and "a\b\" would run together as
                             // "D:\outa\b\".
-                            if (!param2.EndsWith("\\"))
-                                param2 += "\\";
-                            param2 += tmp;
-                            if (!System.IO.Directory.Exists(param2))
+                            if (!fileOutFolder.EndsWith("\\"))
+                                fileOutFolder += "\\";
+                            fileOutFolder += subFolder;
+                            if (!System.IO.Directory.Exists(fileOutFolder))
                             {
-                                Path.createFolder(param2);
+                                Path.createFolder(fileOutFolder);
                             }
                         }
                     }
@@ -234,7 +234,7 @@ namespace Obremex.FileBatch
                         delaySetting = "10";
                     // A non-numeric Delay makes int.Parse throw here, and the file counts as failed.
                     System.Threading.Thread.Sleep(int.Parse(delaySetting));
-                    if (batch.Execute(fi, param2))
+                    if (batch.Execute(fi, fileOutFolder))
                     {
                         FinishedCount++;
                     }
