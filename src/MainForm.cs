@@ -459,15 +459,15 @@ namespace Obremex.FileBatch
                         // items are discovered. Example: 30 finished, 5 failed, 10 working, 55
                         // planned gives a maximum of 100, a value of 35, and a label of "30% -
                         // (30/100)". Failures move the bar but are left out of the percentage.
-                        int TotalCount = finishedCount + planCount + failedCount + workingCount;
+                        int totalCount = finishedCount + planCount + failedCount + workingCount;
                         //需要将计划处理的数目也加入进度条中
                         if (planCount > 0 || workingCount > 0 || finishedCount > 0 || failedCount > 0)
                         {
-                            if (TotalCount > 0)
+                            if (totalCount > 0)
                             {
-                                tSmartProgressBar1.Maximum = TotalCount;
+                                tSmartProgressBar1.Maximum = totalCount;
                                 tSmartProgressBar1.Value = finishedCount+failedCount;
-                                lblProgressInfo.Text = string.Format("{0}% - ({1}/{2})", Math.Round(finishedCount * ((double)1) / TotalCount * 100, 2), finishedCount, TotalCount);
+                                lblProgressInfo.Text = string.Format("{0}% - ({1}/{2})", Math.Round(finishedCount * 1.0 / totalCount * 100, 2), finishedCount, totalCount);
                             }
                         }
                         else
@@ -559,18 +559,18 @@ namespace Obremex.FileBatch
             // "500MB" in blue with a warning; anything at or under 1 MB is shown in KB in red.
             if (freespace > 1024 * 1<<20)
             {
-                freeInfo += (Math.Round(freespace*(double)1/(1<<30),2)).ToString() + "GB";
+                freeInfo += (Math.Round(freespace*1.0/(1<<30),2)).ToString() + "GB";
 
                 this.lblFreeDiskSpace.ForeColor = Color.FromArgb(98,98,98);
             }
             else if(freespace > 1024 * 1<<10)
             {
-                freeInfo += (Math.Round(freespace * (double)1 / (1<<20))).ToString() + "MB，建议先暂停，清理磁盘后再恢复。";
+                freeInfo += (Math.Round(freespace * 1.0 / (1<<20))).ToString() + "MB，建议先暂停，清理磁盘后再恢复。";
                 this.lblFreeDiskSpace.ForeColor = Color.Blue;
             }
             else
             {
-                freeInfo += (Math.Round(freespace * (double)1 / ( 1<<10))).ToString() + "KB，磁盘空间严重不足，请立即清理磁盘！";
+                freeInfo += (Math.Round(freespace * 1.0 / ( 1<<10))).ToString() + "KB，磁盘空间严重不足，请立即清理磁盘！";
                 this.lblFreeDiskSpace.ForeColor = Color.Red;
             }
             lblFreeDiskSpace.Text = freeInfo;
@@ -812,7 +812,7 @@ namespace Obremex.FileBatch
                 {
                     // The logout result is not checked. Local state is cleared whatever the server
                     // replies.
-                    var ret = (User.Instance.Logout(Global.Token) == "0");
+                    User.Instance.Logout(Global.Token);
 
                     llLogin.Text = MultiLanguage.GetString(this.Name + ".llLogin", "登录");
                     Global.IsTrial = true;
