@@ -283,7 +283,7 @@ namespace Obremex.FileBatch
             this.llMethodSetting.TabIndex = 25;
             this.llMethodSetting.TabStop = true;
             this.llMethodSetting.Text = "模块设置";
-            this.llMethodSetting.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llWebsiteSetting_LinkClicked);
+            this.llMethodSetting.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.llMethodSetting_LinkClicked);
             // 
             // btnSelectTargetFolder
             // 

@@ -361,7 +361,7 @@ namespace Obremex.FileBatch
             }
         }
 
-        private void tbxStartURL_MouseDown(object sender, MouseEventArgs e)
+        private void tbxTargetFolder_MouseDown(object sender, MouseEventArgs e)
         {
             
            
@@ -581,13 +581,13 @@ namespace Obremex.FileBatch
             this.CheckDiskFreeSpace();
         }
 
-        private void tbxStartURL_MouseEnter(object sender, EventArgs e)
+        private void tbxTargetFolder_MouseEnter(object sender, EventArgs e)
         {
             this.tbxTargetFolder.Focus();
             this.tbxTargetFolder.SelectAll();
         }
 
-        private void tbxStartURL_MouseHover(object sender, EventArgs e)
+        private void tbxTargetFolder_MouseHover(object sender, EventArgs e)
         {
             this.tbxTargetFolder.SelectAll();
         }
@@ -692,7 +692,7 @@ namespace Obremex.FileBatch
 
         }
 
-        private void llWebsiteSetting_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void llMethodSetting_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             if (this.cbxTemplate.SelectedItem != null)
             {
